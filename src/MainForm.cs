@@ -26,7 +26,7 @@ namespace VMShortcut
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            curdir = Directory.GetCurrentDirectory();
+            curdir = AppDomain.CurrentDomain.BaseDirectory;
             vmdir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             vmdir += @"\VMware";
 
@@ -35,9 +35,9 @@ namespace VMShortcut
             RegistryKey regkey =
                 Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Applications\vmplayer.exe\shell\open\command");
             // GetValue returns null when the default value is absent, and OpenSubKey returns null
-            // when the key is missing; either makes the following lines throw.
-            vmplayerdir = (string) regkey.GetValue("");
-            regkey.Close();
+            // when the key is missing; either leaves the player path empty.
+            vmplayerdir = (string) regkey?.GetValue("") ?? "";
+            regkey?.Close();
 
             if (!vmplayerdir.Equals(""))
             {
@@ -152,8 +152,7 @@ namespace VMShortcut
         // 各キーの文字列をデータとして保存
         public void saveString()
         {
-            // The settings file sits in the working directory, so where it is read and written
-            // depends on where the program is started from.
+            // The settings file sits beside the program, wherever the program is started from.
             string fname = curdir + @"\VMShortcut.dat";
 
             XmlTextWriter xtw = new XmlTextWriter(fname, new UTF8Encoding());
@@ -288,6 +287,7 @@ namespace VMShortcut
         {
             var about = new AboutForm();
             about.ShowDialog();
+            about.Dispose();
         }
 
         private void cmdHelp_Click(object sender, EventArgs e)

@@ -15,6 +15,8 @@ namespace VMShortcut.Tests
     {
         static readonly string root = Path.Combine(Path.GetTempPath(), "VMShortcut.Tests." + Guid.NewGuid());
         static readonly string desktop = Path.Combine(root, "Desktop");
+        static readonly string program = AppDomain.CurrentDomain.BaseDirectory;
+        const string playerKey = @"SOFTWARE\Classes\Applications\vmplayer.exe\shell\open\command";
 
         // The player's registry key, its preferences.ini and the desktop, in a temporary folder.
         // Mono reads MONO_REGISTRY_PATH once, so it is set before the form first loads.
@@ -33,16 +35,22 @@ namespace VMShortcut.Tests
                 "pref.mruVM0.displayName = \"仮想マシン A\"\n" +
                 "pref.mruVM1.filename = \"/vm/b/b.vmx\"\n" +
                 "pref.mruVM1.displayName = \"B\"\n", Encoding.GetEncoding("shift_jis"));
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(
-                       @"SOFTWARE\Classes\Applications\vmplayer.exe\shell\open\command"))
+            SetPlayerKey();
+        }
+
+        static void SetPlayerKey()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(playerKey))
             {
                 key.SetValue("", "\"/opt/vm player/vmplayer.exe\" \"%1\"");
             }
         }
 
-        // MainForm keeps VMShortcut.dat in the working directory: each test starts in an empty one.
+        // MainForm keeps VMShortcut.dat beside the program: each test starts without it, and from
+        // an empty working directory elsewhere, as from a shortcut.
         public MainFormTests()
         {
+            File.Delete(Path.Combine(program, "VMShortcut.dat"));
             string work = Path.Combine(root, Guid.NewGuid().ToString());
             Directory.CreateDirectory(work);
             Directory.SetCurrentDirectory(work);
@@ -62,11 +70,11 @@ namespace VMShortcut.Tests
 
         static string SavedFullScreen()
         {
-            return XDocument.Load("VMShortcut.dat").Root.Element("FullScreen").Value;
+            return XDocument.Load(Path.Combine(program, "VMShortcut.dat")).Root.Element("FullScreen").Value;
         }
 
         [Fact]
-        public void Load_ListsEachMachineNameAndQuotedPathInFileOrder()
+        public void Load_ListsEachMachineNameAndQuotedPathInFileOrder_AlsoWithoutThePlayerKey()
         {
             MainForm form = Start();
             var rows = Get<ListView>(form, "lvList").Items.Cast<ListViewItem>()
@@ -74,6 +82,19 @@ namespace VMShortcut.Tests
 
             Assert.Equal(new[] { "仮想マシン A|\"/vm/a b/a b.vmx\"", "B|\"/vm/b/b.vmx\"" }, rows);
             form.Close();
+
+            // As on a machine without the player: the form still loads its list.
+            Registry.LocalMachine.DeleteSubKeyTree(playerKey);
+            try
+            {
+                form = Start();
+                Assert.Equal(2, Get<ListView>(form, "lvList").Items.Count);
+                form.Close();
+            }
+            finally
+            {
+                SetPlayerKey();
+            }
         }
 
         [Fact]
@@ -143,8 +164,9 @@ namespace VMShortcut.Tests
         [Fact]
         public void HelpPage_StandsWhereHelpButtonLooks_BesideTheProgram()
         {
-            string page = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help", "VMShortcut.htm");
-            Assert.Contains("ショートカットを作成", File.ReadAllText(page));
+            MainForm form = Start();
+            Assert.Contains("ショートカットを作成", File.ReadAllText(form.curdir + @"\help\VMShortcut.htm"));
+            form.Close();
         }
     }
 }
