@@ -17,7 +17,7 @@ namespace VMShortcut
         public string[] item;     // 仮想マシン名とファイル名
         public int iFullScreen;   // 0=非フルスクリーン 1=フルスクリーン
 
-        public string vmplayerdir;
+        public string vmplayerpath;
 
         public MainForm()
         {
@@ -36,19 +36,19 @@ namespace VMShortcut
                 Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Applications\vmplayer.exe\shell\open\command");
             // GetValue returns null when the default value is absent, and OpenSubKey returns null
             // when the key is missing; either leaves the player path empty.
-            vmplayerdir = (string) regkey?.GetValue("") ?? "";
+            vmplayerpath = (string) regkey?.GetValue("") ?? "";
             regkey?.Close();
 
-            if (!vmplayerdir.Equals(""))
+            if (!vmplayerpath.Equals(""))
             {
                 int pos1 = 1;
                 // The registry command starts with a quoted exe path, so the search begins after
                 // the opening quote at index 0; the text between the quotes is the executable. For
                 // "C:\P\vmplayer.exe" "%1", this gives C:\P\vmplayer.exe.
-                int pos0 = vmplayerdir.IndexOf('"', 1);
+                int pos0 = vmplayerpath.IndexOf('"', 1);
                 if (pos0 != -1)
                 {
-                    vmplayerdir = vmplayerdir.Substring(pos1, pos0 - pos1); // "を除く
+                    vmplayerpath = vmplayerpath.Substring(pos1, pos0 - pos1); // "を除く
                 }
             }
 
@@ -243,7 +243,7 @@ namespace VMShortcut
                 string arg = "";
 
                 string linkfile = displayName + ".lnk";
-                string workdir = Path.GetDirectoryName(vmplayerdir);
+                string workdir = Path.GetDirectoryName(vmplayerpath);
 
                 if (chkFull.Checked)
                 {
@@ -257,7 +257,7 @@ namespace VMShortcut
                 
                 // An existing shortcut with the same display name is overwritten by Save.
                 string shortcutfile = Path.Combine(desktopdir, linkfile);
-                string target = vmplayerdir;
+                string target = vmplayerpath;
                 
                 
                 WshShell shell = new WshShell();
@@ -272,7 +272,7 @@ namespace VMShortcut
                  shortcut.WindowStyle = 1;
                  shortcut.Description = displayName;
                  // ",0" selects the first icon inside the player executable.
-                 shortcut.IconLocation = vmplayerdir + ",0";
+                 shortcut.IconLocation = vmplayerpath + ",0";
                  shortcut.Save();
 
                  System.Runtime.InteropServices.Marshal.FinalReleaseComObject(shortcut);
